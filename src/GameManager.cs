@@ -464,7 +464,7 @@ public class GameManager : MonoBehaviour {
 		// Seconds used to clear the level.
 		current =totaltime-gameTime;
 
-		PlayerPrefs.SetInt("Cash",PlayerPrefs.GetInt("Cash")+250);
+		PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")+250);
 		
 		int curlvl;
 		curlvl=PlayerPrefs.GetInt("SelectLevel");

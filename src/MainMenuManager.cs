@@ -26,11 +26,11 @@ public class MainMenuManager : MonoBehaviour {
 		// first launch.
 		if(PlayerPrefs.GetInt("FirstTimeStart")==0)
 		{
-			PlayerPrefs.SetInt("Cash",1000);
+			PlayerPrefs.SetInt("TotalCoins",1000);
 			PlayerPrefs.SetInt("FirstTimeStart",1);
 		}
 
-		Cash.text = PlayerPrefs.GetInt("Cash").ToString();
+		Cash.text = PlayerPrefs.GetInt("TotalCoins").ToString();
 		
 		
 		admobInstance.RequestBanner();

@@ -126,6 +126,8 @@ public class UIController : MonoBehaviour {
         }
         else if(btnName=="main")
         {
+            // Leaving the pause screen unfreezes time, or the menus' timed waits never end.
+            Time.timeScale = 1;
             SceneManager.LoadScene("MainMenu");
         }
     }

@@ -292,11 +292,7 @@ namespace UnityEngine
 		{
 			List<Routine> waiting = routines.ToList();
 			now += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled && !b.started))
-			{
-				b.started = true;
-				Call(b, "Start");
-			}
+			StartAll();
 			foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled && b.started))
 				Call(b, "Update");
 			foreach (Routine r in waiting.Where(r => now >= r.due - 1e-4 && routines.Contains(r)))
@@ -308,6 +304,16 @@ namespace UnityEngine
 				string name = pending;
 				pending = null;
 				Load(name);
+				StartAll();
+			}
+		}
+
+		static void StartAll()
+		{
+			foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled && !b.started))
+			{
+				b.started = true;
+				Call(b, "Start");
 			}
 		}
 

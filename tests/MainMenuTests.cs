@@ -12,9 +12,8 @@ public class MainMenuTests : Player
 		Assert.Contains("ad shown: Unity Ads video", shown);
 		Assert.Equal(1, PlayerPrefs.GetInt("music"));
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
-		PlayerPrefs.SetInt("Cash", 300);
-		Engine.Load("MainMenu");
-		Assert.Contains("Cash text \"300\"", Play("wait 0.1", "look"));
+		PlayerPrefs.SetInt("TotalCoins", 300);
+		Assert.Contains("Cash text \"300\"", Play("click Hunt", "click Back", "look"));
 	}
 
 	[Fact]
