@@ -256,7 +256,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Replaces the scene with the named one, as a load does at the end of a frame.</summary>
-		public static void Load(string name)
+		static void Load(string name)
 		{
 			if (!scenes.ContainsKey(name))
 			{
