@@ -333,7 +333,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls the named method, whatever its access, if the target has one taking these arguments.</summary>
-		public static object Call(object target, string methodName, params object[] args)
+		internal static object Call(object target, string methodName, params object[] args)
 		{
 			MethodInfo m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				.FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length == args.Length);
