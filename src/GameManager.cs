@@ -316,7 +316,8 @@ public class GameManager : MonoBehaviour {
 		if(is_touch && !is_pause)
 		{
 			
-			if(gameTime > 0)
+			// The timer stops once the last target falls, so the 3 s wait can't run into time up.
+			if(gameTime > 0 && cur_target<totaltarget)
 			{
 				
 				// Minutes and seconds are taken before the decrement; 75.4 shows "01:15".

@@ -152,9 +152,8 @@ public class WeaponCaches : MonoBehaviour
 			
 		}
 		
-		// This runs whatever the purchase state, using the balance after any deduction. When
-		// short, it starts a 100-coin video.
-		if(PlayerPrefs.GetInt("TotalCoins")<WeaponPrice[WeaponIndex]){
+		// When the gun is still not owned because coins are short, it starts a 100-coin video.
+		if(PlayerPrefs.GetInt("isWeapon"+WeaponIndex+"Purchased")==0 && PlayerPrefs.GetInt("TotalCoins")<WeaponPrice[WeaponIndex]){
 				WatchVideo(100);
 			}
 	}
@@ -162,12 +161,17 @@ public class WeaponCaches : MonoBehaviour
 	public void PurchaseWeapons(string btnWeaponIndex)
 	{
 	  GameObject currentSelected = UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject;
-	  // int.Parse throws on non-numeric text. Index 0 leaves the saved "Gun" unchanged.
+	  // int.Parse throws on non-numeric text. Only the free gun 0 or an owned gun becomes the saved "Gun".
 	  WeaponIndex = int.Parse(btnWeaponIndex);
 	  Debug.Log("Weapon Index:"+WeaponIndex);               
+	  if(WeaponIndex!=0 && PlayerPrefs.GetInt("isWeapon"+WeaponIndex+"Purchased")==0)
+	  {
+	  	return;
+	  }
 	  switch(WeaponIndex)
 	  {
 	    case 0:
+	    		PlayerPrefs.SetInt("Gun",WeaponIndex);
 	        break;
 	    case 1:
 	    		PlayerPrefs.SetInt("Gun",WeaponIndex);

@@ -76,6 +76,9 @@ public class HuntTests : Player
 		Play("click retry", "wait 3.1", "tap Stag0", "tap Stag1", "tap Stag2", "tap Stag3", "tap Stag4", "tap Stag5", "wait 3.1");
 		Assert.Equal(1500, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.DoesNotContain("level_2_10", PlayerPrefs.values.Keys);
+		string shown = Hunt(2, 0, "wait 30", "tap Stag0", "tap Stag1", "wait 3.1", "look");
+		Assert.Contains("  MenuLevelComplete", shown);
+		Assert.DoesNotContain("MenuGameOver", shown);
 	}
 
 	[Fact]

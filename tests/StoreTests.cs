@@ -18,9 +18,11 @@ public class StoreTests : Player
 		Assert.Contains("Gun0 text \"Free\"", shown);
 		Assert.Contains("Gun1 text \"Purchased\"", shown);
 		Assert.Contains("Gun3 text \"800\"", shown);
-		Assert.Equal(2, PlayerPrefs.GetInt("Gun"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Gun"));
+		Play("click Gun1");
+		Assert.Equal(1, PlayerPrefs.GetInt("Gun"));
 		Play("click Gun0");
-		Assert.Equal(2, PlayerPrefs.GetInt("Gun"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Gun"));
 	}
 
 	[Fact]
