@@ -85,12 +85,12 @@ public class AnimalsManager : MonoBehaviour {
 		}
 Debug.Log("Current Animal =="+ PlayerPrefs.GetInt("cur"));
 		
-		 UnityorHeyzaporChartboastAd();
+		 UnityorHeyzaporChartboostAd();
 
 
 	}
 
-	public void UnityorHeyzaporChartboastAd(){
+	public void UnityorHeyzaporChartboostAd(){
 		// isAD is static and shared with MainMenuManager, so it survives scene loads. Ads show
 		// when the count is 0, 3, 6 and so on.
 		if (MainMenuManager.isAD % 3 == 0) {

@@ -134,7 +134,7 @@ public class MainMenuManager : MonoBehaviour {
 
 		// The ad call runs while the store scene loads in the background.
 		SceneManager.LoadSceneAsync ("GunStore");
-		UnityorHeyzaporChartboastAd ();
+		UnityorHeyzaporChartboostAd ();
 
 	}
 
@@ -142,7 +142,7 @@ public class MainMenuManager : MonoBehaviour {
 	/// Unlike the AnimalsManager version, this ignores isAD and tries an ad on every call. It falls
 	/// back from Unity Ads to Heyzap video, then Heyzap interstitial, then Chartboost.
 	/// </summary>
-	public void UnityorHeyzaporChartboastAd(){
+	public void UnityorHeyzaporChartboostAd(){
 
 
 
