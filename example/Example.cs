@@ -184,7 +184,7 @@ public static class Example
 		GameObject manager = Obj("GameManager");
 		manager.transform.position = new Vector3(5, 0, 5);
 		GameManager game = manager.AddComponent<GameManager>();
-		manager.AddComponent<HushIDS>();
+		manager.AddComponent<HashIDs>();
 		game.Musix = manager.AddComponent<AudioSource>();
 		game.attack = Enumerable.Range(1, 8).Select(i => new AudioClip { name = "attack" + i }).ToArray();
 		game.Player = Obj("Player");

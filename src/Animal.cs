@@ -7,14 +7,14 @@ using UnityEngine;
 public class Animal : MonoBehaviour {
 
 	private GameManager gameManager;
-	private HushIDS hash;
+	private HashIDs hash;
 	private Animator anim;
 
 	void Start () 
 	{
 		GameObject manager = GameObject.Find("GameManager");
 		gameManager = manager.GetComponent<GameManager>();
-		hash = manager.GetComponent<HushIDS>();
+		hash = manager.GetComponent<HashIDs>();
 		anim = GetComponent<Animator>();
 	}
 

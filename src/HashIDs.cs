@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class HushIDS : MonoBehaviour {
+public class HashIDs : MonoBehaviour {
 
 	public int dyingstate;
 	public int deadbool;
