@@ -88,7 +88,6 @@ public class GameManager : MonoBehaviour {
 
 		int minutes = Mathf.FloorToInt(best / 60f);
 		int seconds = Mathf.FloorToInt(best- minutes * 60);
-		best = PlayerPrefs.GetFloat("best_"+ MapView.cur_level);
 		text = string.Format("{0:0}:{1:00}", minutes, seconds);
 		skippedTargets=0;
 		// Animals 1-5 use this table and the rest use the second. A level outside 0-9 keeps two
@@ -326,9 +325,9 @@ public class GameManager : MonoBehaviour {
 				int seconds = Mathf.FloorToInt(gameTime - minutes * 60);
 				gameTime -= Time.deltaTime;
 				remaintime=totaltime-gameTime;
-				text = string.Format("{00:00}:{01:00}", minutes, seconds);
+				text = string.Format("{0:00}:{1:00}", minutes, seconds);
 					
-					time.text = string.Empty+ text;
+					time.text = text;
 			}
 	
 		}
@@ -365,7 +364,7 @@ public class GameManager : MonoBehaviour {
 			is_Timeup=false;
 		}
 
-		target.text=string.Empty+cur_target+"/"+totaltarget;
+		target.text=cur_target+"/"+totaltarget;
 		// This starts a new WaitLevelComplete every frame until a menu object appears; the
 		// is_pause check in LevelComplete keeps the reward to one.
 		if(cur_target==totaltarget)

@@ -294,7 +294,7 @@ public class WeaponCaches : MonoBehaviour
 
 	public void ButtonClick(){
 		// A missing "sound" key reads as 0, so clicks stay silent until it is set to 1.
-		if (PlayerPrefs.GetInt ("sound") == ((int)1)) {
+		if (PlayerPrefs.GetInt ("sound") == 1) {
 			btnSound.Play();
 		}
 
